@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.SprayCuring.Clients.Ctos;
+
+public class SprayCuringClientNodeSetWorkStateResultCto
+{
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
+
+public class CreateSprayCuringClientAutoTimeDto : UpdateSprayCuringClientAutoTimeDto
+{
+    public Guid ClientId { get; set; }
+}

@@ -1,0 +1,11 @@
+using System;
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
+
+public class SprayCuringTempHumidityClientDto : EntityDto<Guid>
+{
+    public string Code { get; set; }
+
+    public string Name { get; set; }
+}

@@ -1,0 +1,14 @@
+using Zalvotia.Ics.SprayCuring.Enums;
+
+namespace Zalvotia.Ics.SprayCuring.Clients.Etos;
+
+public class SprayCuringClientNodeSetWorkStateEto
+{
+    public uint SendIndex { get; set; }
+
+    public string DeviceNo { get; set; }
+
+    public byte Node { get; set; }
+
+    public SparyCuringClientState State { get; set; }
+}

@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.SprayCuring.Components.Dtos;
+
+public class SprayCuringComponentDto : EntityDto<Guid>
+{
+    public string Name { get; set; }
+}

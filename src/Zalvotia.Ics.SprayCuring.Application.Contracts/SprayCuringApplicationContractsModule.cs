@@ -1,0 +1,8 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.SprayCuring;
+
+[DependsOn(typeof(SprayCuringDomainModule))]
+public class SprayCuringApplicationContractsModule : AbpModule
+{
+}

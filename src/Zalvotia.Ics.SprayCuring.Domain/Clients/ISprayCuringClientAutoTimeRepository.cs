@@ -1,0 +1,8 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.SprayCuring.Clients;
+
+public interface ISprayCuringClientAutoTimeRepository : IRepository<SprayCuringClientAutoTime, Guid>
+{
+}

@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.SprayCuring.Localization;
+
+public class SprayCuringResource
+{
+}

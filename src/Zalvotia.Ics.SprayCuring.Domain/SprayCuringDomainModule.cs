@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.SprayCuring;
+
+public class SprayCuringDomainModule : AbpModule
+{
+}

@@ -1,0 +1,8 @@
+using Volo.Abp.Modularity;
+
+namespace Zalvotia.Ics.SprayCuring.EntityFrameworkCore;
+
+[DependsOn(typeof(SprayCuringDomainModule))]
+public class SprayCuringEntityFrameworkCoreModule : AbpModule
+{
+}

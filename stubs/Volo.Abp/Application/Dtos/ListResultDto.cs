@@ -1,0 +1,9 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System.Collections.Generic;
+
+namespace Volo.Abp.Application.Dtos;
+
+public class ListResultDto<T>(IReadOnlyList<T> items)
+{
+    public IReadOnlyList<T> Items { get; set; } = items;
+}

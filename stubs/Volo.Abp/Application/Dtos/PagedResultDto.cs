@@ -1,0 +1,9 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System.Collections.Generic;
+
+namespace Volo.Abp.Application.Dtos;
+
+public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items) : ListResultDto<T>(items)
+{
+    public long TotalCount { get; set; } = totalCount;
+}

@@ -1,0 +1,11 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System;
+
+namespace Volo.Abp.Data;
+
+public interface IDataFilter
+{
+    IDisposable Disable<TFilter>() where TFilter : class;
+
+    bool IsEnabled<TFilter>() where TFilter : class;
+}

@@ -1,0 +1,16 @@
+// Stand-in for the ABP framework, which no registry here serves.
+namespace Volo.Abp.Domain.Entities;
+
+public abstract class Entity<TKey>
+{
+    public virtual TKey Id { get; protected set; }
+
+    protected Entity()
+    {
+    }
+
+    protected Entity(TKey id)
+    {
+        Id = id;
+    }
+}

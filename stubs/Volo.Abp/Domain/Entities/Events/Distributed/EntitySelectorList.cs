@@ -1,0 +1,10 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System;
+using System.Collections.Generic;
+
+namespace Volo.Abp.Domain.Entities.Events.Distributed;
+
+public class EntitySelectorList : List<Type>
+{
+    public void Add<TEntity>() => Add(typeof(TEntity));
+}

@@ -1,0 +1,10 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System;
+
+namespace Volo.Abp.Modularity;
+
+[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+public class DependsOnAttribute(params Type[] dependedTypes) : Attribute
+{
+    public Type[] DependedTypes { get; } = dependedTypes;
+}

@@ -1,0 +1,11 @@
+// Stand-in for the ABP framework, which no registry here serves.
+using System;
+
+namespace Volo.Abp.MultiTenancy;
+
+public interface ICurrentTenant
+{
+    Guid? Id { get; }
+
+    IDisposable Change(Guid? id);
+}

@@ -1,0 +1,9 @@
+// Stand-in for the ABP framework, which no registry here serves.
+namespace Volo.Abp.ObjectMapping;
+
+public interface IObjectMapper
+{
+    TDestination Map<TSource, TDestination>(TSource source);
+
+    TDestination Map<TSource, TDestination>(TSource source, TDestination destination);
+}

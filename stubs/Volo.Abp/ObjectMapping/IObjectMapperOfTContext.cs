@@ -1,0 +1,6 @@
+// Stand-in for the ABP framework, which no registry here serves.
+namespace Volo.Abp.ObjectMapping;
+
+public interface IObjectMapper<TContext> : IObjectMapper
+{
+}
