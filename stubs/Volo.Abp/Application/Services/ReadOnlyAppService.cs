@@ -28,10 +28,7 @@ public abstract class ReadOnlyAppService<TEntity, TEntityDto, TKey, TGetListInpu
     {
         var query = await CreateFilteredQueryAsync(input);
         var totalCount = await query.CountAsync();
-        if (!string.IsNullOrEmpty(input.Sorting))
-        {
-            query = query.OrderBy(input.Sorting);
-        }
+        query = query.OrderBy(string.IsNullOrEmpty(input.Sorting) ? "Id" : input.Sorting);
         var entities = await query.Skip(input.SkipCount).Take(input.MaxResultCount).ToListAsync();
         return new PagedResultDto<TEntityDto>(totalCount, await MapToGetListOutputDtosAsync(entities));
     }
