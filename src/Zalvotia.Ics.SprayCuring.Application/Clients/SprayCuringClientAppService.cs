@@ -36,6 +36,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         readonly IDistributedCache<SprayCuringClientStateCto> _clientStateCache;
         readonly ISprayCuringClientRepository _repository;
         readonly ISprayCuringClientNodeRepository _nodeRepository;
+        readonly ISprayCuringClientRuleRepository _ruleRepository;
 
         protected override string CreatePolicyName { get; set; } = "SprayCuring.SprayCuringClient.Create";
         protected override string UpdatePolicyName { get; set; } = "SprayCuring.SprayCuringClient.Update";
@@ -47,7 +48,8 @@ namespace Zalvotia.Ics.SprayCuring.Clients
             IDistributedCache<UserHomeStateCto, Guid> userHomeStateCache,
             IDistributedCache<SprayCuringClientStateCto> clientStateCache,
             ISprayCuringClientRepository repository,
-            ISprayCuringClientNodeRepository nodeRepository)
+            ISprayCuringClientNodeRepository nodeRepository,
+            ISprayCuringClientRuleRepository ruleRepository)
         : base(repository)
         {
             _dataFilter = dataFilter;
@@ -56,6 +58,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
             _clientStateCache = clientStateCache;
             _repository = repository;
             _nodeRepository = nodeRepository;
+            _ruleRepository = ruleRepository;
         }
         public override async Task<SprayCuringClientDto> CreateAsync(CreateUpdateSprayCuringClientDto input)
         {
@@ -122,6 +125,11 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         {
             var client = await _repository.GetAsync(clientId);
             await _distributedEventBus.PublishAsync(new GetSprayCuringClientRuleSettingEto { DeviceNo = client.Code });
+            var rules = await _ruleRepository.GetListAsync(x => x.ClientId == clientId);
+            if (rules.Count > 0)
+            {
+                return ObjectMapper.Map<List<SprayCuringClientRule>, List<SprayCuringClientRuleDto>>(rules);
+            }
             return new[] { 18, 22, 26, 30, 100  }.Select(
                 item => new SprayCuringClientRuleDto
                 {
@@ -134,6 +142,15 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         public virtual async Task<List<SprayCuringClientRuleDto>> SetRuleSettingListAsync(Guid clientId, List<CreateUpdateSprayCuringClientRuleDto> input)
         {
             var client = await _repository.GetAsync(clientId);
+            foreach (var rule in await _ruleRepository.GetListAsync(x => x.ClientId == clientId))
+            {
+                await _ruleRepository.DeleteAsync(rule);
+            }
+            foreach (var rule in ObjectMapper.Map<List<CreateUpdateSprayCuringClientRuleDto>, List<SprayCuringClientRule>>(input))
+            {
+                rule.ClientId = clientId;
+                await _ruleRepository.InsertAsync(rule);
+            }
 
             return input.Select(item => new SprayCuringClientRuleDto
             {

@@ -12,7 +12,7 @@ using Volo.Abp.ObjectMapping;
 
 namespace Zalvotia.Ics.SprayCuring.LocalEventHandlers
 {
-    public class SprayCuringClientRuleLocalEventHandler : ILocalEventHandler<EntityChangedEventData<SprayCuringClientRule>>
+    public class SprayCuringClientRuleLocalEventHandler : ILocalEventHandler<EntityChangedEventData<SprayCuringClientRule>>, ITransientDependency
     {
         private readonly IDistributedEventBus _eventBus;
         private readonly ISprayCuringClientRuleRepository _ruleRepository;
