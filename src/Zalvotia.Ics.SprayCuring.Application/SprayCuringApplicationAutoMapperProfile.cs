@@ -2,6 +2,8 @@ using AutoMapper;
 using Zalvotia.Ics.SprayCuring.Clients;
 using Zalvotia.Ics.SprayCuring.Clients.Dtos;
 using Zalvotia.Ics.SprayCuring.Clients.Etos;
+using Zalvotia.Ics.SprayCuring.Components;
+using Zalvotia.Ics.SprayCuring.Components.Dtos;
 using Zalvotia.Ics.SprayCuring.Records;
 using Zalvotia.Ics.SprayCuring.Records.Dtos;
 using Zalvotia.Ics.SprayCuring.Records.Etos;
@@ -59,5 +61,7 @@ public class SprayCuringApplicationAutoMapperProfile : Profile
 
         CreateMap<CreateSprayCuringClientAutoTimeDto, SprayCuringClientAutoTime>(MemberList.Source);
         CreateMap<UpdateSprayCuringClientAutoTimeDto, SprayCuringClientAutoTime>(MemberList.Source);
+
+        CreateMap<SprayCuringComponent, SprayCuringComponentDto>();
     }
 }

@@ -7,7 +7,7 @@ namespace Zalvotia.Ics.SprayCuring;
 
 public abstract class SprayCuringTestBase : IDisposable
 {
-    public static readonly Guid UserId = Guid.Parse("3a1f0000-0000-0000-0000-000000000001");
+    public static readonly Guid UserId = Guid.NewGuid();
 
     private readonly ServiceProvider _root;
     private readonly IServiceScope _scope;

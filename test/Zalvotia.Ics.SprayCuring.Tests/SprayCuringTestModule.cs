@@ -14,11 +14,9 @@ public class SprayCuringTestModule : AbpModule
     {
         var connection = new SqliteConnection("Data Source=:memory:");
         connection.Open();
-        context.Services.AddSingleton(connection);
         context.Services.AddDbContext<SprayCuringDbContext>(options => options.UseSqlite(connection));
         context.Services.AddDistributedMemoryCache();
-        context.Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
-            .AddInMemoryCollection(new Dictionary<string, string> { ["CurrentUser:Id"] = SprayCuringTestBase.UserId.ToString() })
-            .Build());
+        context.Services.AddSingleton<IConfiguration>(
+            new ConfigurationBuilder().AddInMemoryCollection([new("CurrentUser:Id", $"{SprayCuringTestBase.UserId}")]).Build());
     }
 }

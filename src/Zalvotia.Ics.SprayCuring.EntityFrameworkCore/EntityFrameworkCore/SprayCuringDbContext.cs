@@ -1,6 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Volo.Abp.EntityFrameworkCore;
 using Zalvotia.Ics.SprayCuring.Clients;
+using Zalvotia.Ics.SprayCuring.Components;
 using Zalvotia.Ics.SprayCuring.Records;
 
 namespace Zalvotia.Ics.SprayCuring.EntityFrameworkCore;
@@ -20,4 +21,6 @@ public class SprayCuringDbContext(DbContextOptions<SprayCuringDbContext> options
     public DbSet<SparyCuringWaterRecord> SparyCuringWaterRecords { get; set; }
 
     public DbSet<SparyCuringTempHumidityRecord> SparyCuringTempHumidityRecords { get; set; }
+
+    public DbSet<SprayCuringComponent> SprayCuringComponents { get; set; }
 }

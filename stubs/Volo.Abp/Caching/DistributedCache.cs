@@ -6,7 +6,6 @@ using Volo.Abp.MultiTenancy;
 
 namespace Volo.Abp.Caching;
 
-// JSON values in Microsoft's IDistributedCache under "c:{item type},k:{key}", prefixed "t:{tenant id}," while a tenant is current.
 public class DistributedCache<TCacheItem, TCacheKey>(IDistributedCache cache, ICurrentTenant currentTenant)
     : IDistributedCache<TCacheItem, TCacheKey> where TCacheItem : class
 {

@@ -1,6 +1,7 @@
 // Stand-in for the ABP framework, which no registry here serves.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using AutoMapper;
@@ -17,7 +18,6 @@ using Volo.Abp.MultiTenancy;
 
 namespace Volo.Abp.EntityFrameworkCore;
 
-// Filters IMultiTenant entities on the current tenant, and publishes entity events after each save.
 public abstract class AbpDbContext<TDbContext>(DbContextOptions<TDbContext> options) : DbContext(options)
     where TDbContext : DbContext
 {
@@ -32,7 +32,7 @@ public abstract class AbpDbContext<TDbContext>(DbContextOptions<TDbContext> opti
     {
         foreach (var entityType in modelBuilder.Model.GetEntityTypes().Where(t => typeof(IMultiTenant).IsAssignableFrom(t.ClrType)).ToList())
         {
-            typeof(AbpDbContext<TDbContext>).GetMethod(nameof(ConfigureMultiTenantFilter), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            typeof(AbpDbContext<TDbContext>).GetMethod(nameof(ConfigureMultiTenantFilter), BindingFlags.NonPublic | BindingFlags.Instance)
                 .MakeGenericMethod(entityType.ClrType).Invoke(this, [modelBuilder]);
         }
     }

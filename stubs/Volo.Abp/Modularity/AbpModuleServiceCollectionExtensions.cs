@@ -11,7 +11,6 @@ namespace Volo.Abp.Modularity;
 
 public static class AbpModuleServiceCollectionExtensions
 {
-    // Walks the modules, dependencies first, each once: registers its assembly's ITransientDependency classes, then calls ConfigureServices.
     public static IServiceCollection AddApplication<TStartupModule>(this IServiceCollection services)
         where TStartupModule : AbpModule
     {

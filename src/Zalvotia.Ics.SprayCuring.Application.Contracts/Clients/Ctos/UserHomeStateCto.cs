@@ -5,6 +5,5 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Ctos;
 public class UserHomeStateCto
 {
     public Guid UserId { get; set; }
-
     public Guid ClientId { get; set; }
 }

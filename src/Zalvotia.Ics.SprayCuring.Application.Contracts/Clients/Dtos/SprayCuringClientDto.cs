@@ -6,6 +6,5 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
 public class SprayCuringClientDto : EntityDto<Guid>
 {
     public string Code { get; set; }
-
     public string Name { get; set; }
 }

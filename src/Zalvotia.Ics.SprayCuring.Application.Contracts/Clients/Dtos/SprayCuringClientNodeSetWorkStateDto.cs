@@ -6,6 +6,5 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
 public class SprayCuringClientNodeSetWorkStateDto
 {
     public Guid NodeId { get; set; }
-
     public SparyCuringClientState State { get; set; }
 }

@@ -6,10 +6,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
 public class SprayCuringClientRuleDto : EntityDto<Guid>
 {
     public Guid ClientId { get; set; }
-
     public double Temperature { get; set; }
-
     public double WorkTime { get; set; }
-
     public double WaitTime { get; set; }
 }

@@ -6,6 +6,5 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Dtos;
 public class SprayCuringClientSetClientStateDto
 {
     public Guid ClientId { get; set; }
-
     public SparyCuringClientState State { get; set; }
 }

@@ -5,10 +5,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients.Etos;
 public class SprayCuringClientNodeSetWorkStateEto
 {
     public uint SendIndex { get; set; }
-
     public string DeviceNo { get; set; }
-
     public byte Node { get; set; }
-
     public SparyCuringClientState State { get; set; }
 }

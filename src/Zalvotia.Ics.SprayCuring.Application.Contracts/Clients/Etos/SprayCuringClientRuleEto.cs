@@ -1,14 +1,5 @@
-using System;
-
 namespace Zalvotia.Ics.SprayCuring.Clients.Etos;
 
 public class SprayCuringClientRuleEto
 {
-    public Guid ClientId { get; set; }
-
-    public double Temperature { get; set; }
-
-    public double WorkTime { get; set; }
-
-    public double WaitTime { get; set; }
 }

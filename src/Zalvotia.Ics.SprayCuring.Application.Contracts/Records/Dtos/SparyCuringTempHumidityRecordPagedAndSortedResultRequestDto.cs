@@ -6,12 +6,8 @@ namespace Zalvotia.Ics.SprayCuring.Records.Dtos;
 public class SparyCuringTempHumidityRecordPagedAndSortedResultRequestDto : PagedAndSortedResultRequestDto
 {
     public Guid? ClientId { get; set; }
-
     public DateTime BeginDate { get; set; }
-
     public DateTime EndDate { get; set; }
-
     public DateTime? StartTime { get; set; }
-
     public DateTime? EndTime { get; set; }
 }

@@ -5,6 +5,5 @@ namespace Zalvotia.Ics.SprayCuring.Records.Dtos;
 public class SparyCuringWaterTimeRecordReportDto
 {
     public DateTime RecordTime { get; set; }
-
     public int WorkTime { get; set; }
 }

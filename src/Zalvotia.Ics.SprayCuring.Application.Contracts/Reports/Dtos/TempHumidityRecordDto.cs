@@ -5,8 +5,6 @@ namespace Zalvotia.Ics.SprayCuring.Reports.Dtos;
 public class TempHumidityRecordDto
 {
     public DateTime Time { get; set; }
-
     public double Temperature { get; set; }
-
     public double Humidity { get; set; }
 }

@@ -14,7 +14,7 @@ using Volo.Abp.MultiTenancy;
 
 namespace Volo.Abp.AspNetCore.Mvc;
 
-// Stands in for ABP's auto API controllers: POST /api/app/{service}/{method} for each public method of the app services.
+// Stands in for ABP's auto API controllers.
 public static class AbpAutoApiExtensions
 {
     public static void MapAbpAutoApi(this WebApplication app, Assembly assembly)

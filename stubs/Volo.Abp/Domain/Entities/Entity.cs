@@ -3,7 +3,7 @@ namespace Volo.Abp.Domain.Entities;
 
 public abstract class Entity<TKey>
 {
-    public virtual TKey Id { get; protected set; }
+    public TKey Id { get; protected set; }
 
     protected Entity()
     {

@@ -4,4 +4,4 @@ using System;
 namespace Volo.Abp.Domain.Entities;
 
 public class EntityNotFoundException(Type entityType, object id)
-    : Exception($"There is no such an entity. Entity type: {entityType.FullName}, id: {id}");
+    : Exception($"There is no {entityType.Name} with id {id}");

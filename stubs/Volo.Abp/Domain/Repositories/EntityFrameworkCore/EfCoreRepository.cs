@@ -11,7 +11,6 @@ using Volo.Abp.Linq;
 
 namespace Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 
-// There is no unit of work here: every write saves at once.
 public class EfCoreRepository<TDbContext, TEntity, TKey>(TDbContext dbContext) : IRepository<TEntity, TKey>, ITransientDependency
     where TDbContext : DbContext
     where TEntity : Entity<TKey>

@@ -1,0 +1,8 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.SprayCuring.Components;
+
+public interface ISprayCuringComponentRepository : IRepository<SprayCuringComponent, Guid>
+{
+}
