@@ -141,6 +141,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
 
         public virtual async Task<List<SprayCuringClientRuleDto>> SetRuleSettingListAsync(Guid clientId, List<CreateUpdateSprayCuringClientRuleDto> input)
         {
+            await CheckUpdatePolicyAsync();
             var client = await _repository.GetAsync(clientId);
             foreach (var rule in await _ruleRepository.GetListAsync(x => x.ClientId == clientId))
             {
@@ -165,6 +166,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
 
         public virtual async Task SetStateAsync(SprayCuringClientSetClientStateDto input)
         {
+            await CheckUpdatePolicyAsync();
             var client = await _repository.GetAsync(input.ClientId);
 
             var sendIndex = (uint)DateTimeOffset.Now.ToUnixTimeSeconds();

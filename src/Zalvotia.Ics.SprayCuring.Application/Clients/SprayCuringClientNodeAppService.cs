@@ -106,6 +106,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         /// <returns></returns>
         public virtual async Task SetWorkStateAsync(SprayCuringClientNodeSetWorkStateDto input)
         {
+            await CheckUpdatePolicyAsync();
             var node = await ReadOnlyRepository.GetAsync(input.NodeId);
             node.WorkState = input.State;
             node = await _clientNodeRepository.UpdateAsync(node);
@@ -126,6 +127,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         /// <returns></returns>
         public virtual async Task SetAsync(SprayCuringClientNodeSetWorkTimeDto input)
         {
+            await CheckUpdatePolicyAsync();
             var node = await ReadOnlyRepository.GetAsync(input.NodeId);
             node.WorkTime = input.WorkTime;
             node.WaitTime = input.WaitTime;
@@ -146,6 +148,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         /// <returns></returns>
         public virtual async Task SetIsAutoTimeAsync(SetSprayCuringClientNodeIsAutoTimeDto input)
         {
+            await CheckUpdatePolicyAsync();
             var node = await ReadOnlyRepository.GetAsync(input.NodeId);
             node.IsAutoTime = input.IsAutoTime;
             node = await _clientNodeRepository.UpdateAsync(node);
@@ -165,6 +168,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         /// <returns></returns>
         public virtual async Task SetRuleAsync(Guid id,SprayCuringClientNodeSetRuleInpurtDto input)
         {
+            await CheckUpdatePolicyAsync();
             var node = await ReadOnlyRepository.GetAsync(id);
             node.Rule= input.Rule;
             node.RuleTime= input.RuleTime;
@@ -188,6 +192,7 @@ namespace Zalvotia.Ics.SprayCuring.Clients
         /// <returns></returns>
         public virtual async Task SettingAsync(Guid id, SprayCuringClientNodeSettingInputDto input)
         {
+            await CheckUpdatePolicyAsync();
             var node = await ReadOnlyRepository.GetAsync(id);
             node = ObjectMapper.Map(input, node);
             node = await _clientNodeRepository.UpdateAsync(node);

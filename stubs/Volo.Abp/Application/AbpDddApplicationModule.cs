@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Caching;
 using Volo.Abp.Data;

@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Caching.Distributed;
+using Microsoft.Extensions.Configuration;
 using Xunit;
 using Zalvotia.Ics.SprayCuring.Clients.Dtos;
 using Zalvotia.Ics.SprayCuring.Clients.Etos;
@@ -94,5 +95,21 @@ public class SprayCuringClientNodeAppServiceTests : SprayCuringTestBase
         var eto = Assert.IsType<SprayCuringClientNodeSettingEto>(Events.Last());
         Assert.Equal((_node.Id, 4, 8, true, 6), (eto.NodeId, eto.WorkTime, eto.WaitTime, eto.IsAutoTime, eto.RuleCount));
         Assert.Equal(8, (await GetNodeAsync()).WaitTime);
+    }
+
+    [Fact]
+    public async Task Device_settings_are_refused_without_a_signed_in_user()
+    {
+        var clients = GetRequiredService<SprayCuringClientAppService>();
+        GetRequiredService<IConfiguration>()["CurrentUser:Id"] = null;
+
+        Func<Task>[] calls = [() => _service.SetWorkStateAsync(new() { NodeId = _node.Id }), () => _service.SetAsync(new() { NodeId = _node.Id }),
+            () => _service.SetIsAutoTimeAsync(new() { NodeId = _node.Id }), () => _service.SetRuleAsync(_node.Id, new()), () => _service.SettingAsync(_node.Id, new()),
+            () => clients.SetStateAsync(new() { ClientId = _client.Id }), () => clients.SetRuleSettingListAsync(_client.Id, [])];
+        foreach (var call in calls)
+        {
+            await Assert.ThrowsAsync<UnauthorizedAccessException>(call);
+        }
+        Assert.Empty(Events);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 namespace Volo.Abp.Application.Dtos;
 
 public class PagedAndSortedResultRequestDto

@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 using System.Threading.Tasks;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Domain.Entities;
@@ -18,6 +18,8 @@ public abstract class CrudAppService<TEntity, TEntityDto, TKey, TGetListInput, T
     protected virtual string UpdatePolicyName { get; set; }
 
     protected virtual string DeletePolicyName { get; set; }
+
+    protected virtual Task CheckUpdatePolicyAsync() => CheckPolicyAsync(UpdatePolicyName);
 
     public virtual async Task<TEntityDto> CreateAsync(TCreateInput input)
     {

@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -51,9 +51,9 @@ public static class AbpAutoApiExtensions
                     await http.Response.WriteAsJsonAsync(task.GetType().GetProperty("Result").GetValue(task));
                 }
             }
-            catch (Exception e) when (e is UserFriendlyException or EntityNotFoundException)
+            catch (Exception e) when (e is UserFriendlyException or EntityNotFoundException or UnauthorizedAccessException)
             {
-                http.Response.StatusCode = e is UserFriendlyException ? 403 : 404;
+                http.Response.StatusCode = e is EntityNotFoundException ? 404 : 403;
                 await http.Response.WriteAsJsonAsync(new { error = new { message = e.Message } });
             }
         }

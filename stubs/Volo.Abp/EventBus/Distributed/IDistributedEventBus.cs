@@ -1,4 +1,4 @@
-// Stand-in for the ABP framework, which no registry here serves.
+// Stand-in for the ABP framework.
 using System.Threading.Tasks;
 
 namespace Volo.Abp.EventBus.Distributed;
