@@ -1,6 +1,5 @@
 // Stand-in for the ABP framework.
 using System;
-using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.DependencyInjection;
 using Volo.Abp.MultiTenancy;
@@ -22,7 +21,4 @@ public abstract class ApplicationService : IApplicationService, ITransientDepend
     protected ICurrentTenant CurrentTenant => ServiceProvider.GetRequiredService<ICurrentTenant>();
 
     protected ICurrentUser CurrentUser => ServiceProvider.GetRequiredService<ICurrentUser>();
-
-    protected virtual Task CheckPolicyAsync(string policyName)
-        => policyName == null || CurrentUser.Id != null ? Task.CompletedTask : throw new UnauthorizedAccessException(policyName);
 }

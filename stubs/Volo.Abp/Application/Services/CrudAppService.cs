@@ -1,4 +1,5 @@
 // Stand-in for the ABP framework.
+using System;
 using System.Threading.Tasks;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Domain.Entities;
@@ -19,7 +20,8 @@ public abstract class CrudAppService<TEntity, TEntityDto, TKey, TGetListInput, T
 
     protected virtual string DeletePolicyName { get; set; }
 
-    protected virtual Task CheckUpdatePolicyAsync() => CheckPolicyAsync(UpdatePolicyName);
+    protected virtual Task CheckUpdatePolicyAsync()
+        => CurrentUser.Id != null ? Task.CompletedTask : throw new UnauthorizedAccessException(UpdatePolicyName);
 
     public virtual async Task<TEntityDto> CreateAsync(TCreateInput input)
     {
