@@ -90,7 +90,7 @@ namespace Zalvotia.Ics.SprayCuring.Records
                 .OrderBy(x => x.RecordTime)
                 .ToList();
             List<SparyCuringWaterTimeRecordReportDto> res = new List<SparyCuringWaterTimeRecordReportDto>();
-            DateTime tempTime = input.BeginTime; ;
+            DateTime tempTime = input.BeginTime;
             while (tempTime <= input.EndTime.AddDays(1))
             {
                 var item = new SparyCuringWaterTimeRecordReportDto();
@@ -113,7 +113,7 @@ namespace Zalvotia.Ics.SprayCuring.Records
             var beginTime = DateTime.Today.AddMonths(-1);
             var endTime = DateTime.Today.AddDays(1);
             List<SparyCuringWaterTimeRecordCountReportDto> res = new List<SparyCuringWaterTimeRecordCountReportDto>();
-            DateTime tempTime = beginTime; ;
+            DateTime tempTime = beginTime;
             while (tempTime <= endTime)
             {
                 var item = new SparyCuringWaterTimeRecordCountReportDto();
