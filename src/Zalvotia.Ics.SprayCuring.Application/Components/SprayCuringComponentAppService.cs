@@ -22,9 +22,9 @@ namespace Zalvotia.Ics.SprayCuring.Components
 
         public virtual async Task<ListResultDto<SprayCuringComponentDto>> GetAllListAsync()
         {
-            var List = ObjectMapper.Map<List<SprayCuringComponent>, List<SprayCuringComponentDto>>(await _repository.GetListAsync());
+            var list = ObjectMapper.Map<List<SprayCuringComponent>, List<SprayCuringComponentDto>>(await _repository.GetListAsync());
             
-            return new ListResultDto<SprayCuringComponentDto>(List);
+            return new ListResultDto<SprayCuringComponentDto>(list);
         }
         public async Task<SprayCuringComponentDto> GetAsync(Guid id)
         {
